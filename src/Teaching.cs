@@ -26,6 +26,7 @@ public class Teaching : MonoBehaviour
     }
     void Start()
     {
+        SdkInit();
         StartCoroutine(StartSelectCharacter());
         StartCoroutine(StartSelectStage());
         StartCoroutine(StartIngame());
