@@ -96,7 +96,12 @@ public class MonoBehaviour : Component
 
     internal void Call(string method) => GetType().GetMethod(method, AnyInstance, Type.EmptyTypes)?.Invoke(this, null);
 
-    public void StartCoroutine(IEnumerator routine) => new Coroutine { owner = this, routine = routine }.Step();
+    public void StartCoroutine(IEnumerator routine)
+    {
+        var coroutine = new Coroutine { owner = this, routine = routine };
+        Host.coroutines.Add(coroutine);
+        coroutine.Step();
+    }
 }
 
 public class StateMachineBehaviour : Object { }
@@ -119,9 +124,8 @@ internal class Coroutine
     public void Step()
     {
         frame = Host.frameCount;
-        Host.coroutines.Remove(this);
-        if (routine.MoveNext())
-            Host.coroutines.Add(this);
+        if (!routine.MoveNext())
+            Host.coroutines.Remove(this);
         wakeAt = routine.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
     }
 }
