@@ -19,7 +19,7 @@ public class Rotate : MonoBehaviour
 {
     private bool isRotating = false;
     private float rotateSpeed = 10f;
-    private float dirction = -1f;
+    private float direction = -1f;
     public bool touchLegal = false;
     // Start is called before the first frame update
     void Start()
@@ -46,7 +46,7 @@ public class Rotate : MonoBehaviour
         {
             // Horizontal pointer delta times 10 degrees, about the negated vertical axis, each
             // frame both flags hold.
-            transform.RotateAround(transform.position, dirction * Vector3.up, rotateSpeed * Input.GetAxis("Mouse X"));
+            transform.RotateAround(transform.position, direction * Vector3.up, rotateSpeed * Input.GetAxis("Mouse X"));
         }
     }
 }
