@@ -14,9 +14,9 @@ public class Teaching : MonoBehaviour
     GameObject currentpage;
     private void Awake()
     {
-        Isteach1 = (PlayerPrefs.GetInt("Teach1", 0) == 1) ? true : false;
-        Isteach2 = (PlayerPrefs.GetInt("Teach2", 0) == 1) ? true : false;
-        Isteach3 = (PlayerPrefs.GetInt("Teach3", 0) == 1) ? true : false;
+        Isteach1 = PlayerPrefs.GetInt("Teach1", 0) == 1;
+        Isteach2 = PlayerPrefs.GetInt("Teach2", 0) == 1;
+        Isteach3 = PlayerPrefs.GetInt("Teach3", 0) == 1;
     }
     void SdkInit()
     {
